@@ -96,7 +96,7 @@ public class DetectHit : MonoBehaviour {
 		}
 		// Flat extra 0.2 per hit for these tags, from any collider. For example, AiCar2 hit by
 		// PlayerCar3 loses 3 + 0.2 = 3.2.
-		if (gameObject.tag == "AiCar1" || gameObject.tag == "AiCar2" || gameObject.tag == "AiCar3" || gameObject.tag == "AiCar4") {
+		if (gameObject.tag == "AiCar" || gameObject.tag == "AiCar2" || gameObject.tag == "AiCar3" || gameObject.tag == "AiCar4") {
 			carHealth -= .2f;
 		}
 
@@ -121,9 +121,9 @@ public class DetectHit : MonoBehaviour {
 			MainObj.GetComponent<RCC_CarControllerV3> ().enabled = false;
 			// Kinematic keeps physics from moving the stopped wreck.
 			MainObj.GetComponent<Rigidbody> ().isKinematic = true;
-			MainObj.GetComponent<RCC_AIWaypointsContainer> ().enabled = false;
 			RCC_AIWaypointsContainer MyScript = MainObj.GetComponent<RCC_AIWaypointsContainer> ();
 			if (MyScript != null) {
+				MyScript.enabled = false;
 				Destroy (MyScript);
 			}
 			levelScript.BlastEnemyCar ();

@@ -116,7 +116,9 @@ public class PlayerDetectHit : MonoBehaviour
             BlastSound();
             gameObject.GetComponent<RCC_CarControllerV3>().enabled = false;
             gameObject.GetComponent<Rigidbody>().isKinematic = true;
-            gameObject.GetComponent<RCC_AIWaypointsContainer>().enabled = false;
+            if (gameObject.GetComponent<RCC_AIWaypointsContainer>() != null) {
+                gameObject.GetComponent<RCC_AIWaypointsContainer>().enabled = false;
+            }
             var obj=(GameObject) Instantiate(Explosion, transform.position, transform.rotation);
             Explosion.SetActive(true);
             // After this, the car no longer matches the PlayerCar tags used by the damage checks.

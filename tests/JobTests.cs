@@ -58,10 +58,23 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void EnemyCarWithoutWaypointsContainerIsStillWrecked () {
+		DetectHit enemy = Scene.EnemyCar ("AiCar4");
+		Object.Destroy (enemy.GetComponent<RCC_AIWaypointsContainer> ());
+		enemy.carHealth = .1f;
+		Scene.Start ();
+		Scene.Collide (enemy.gameObject, new GameObject ("Wall"));
+		Assert.Equal (0, level.Objectives);
+		Assert.True (level.LevelComplete.activeSelf);
+	}
+
+	[Fact]
 	public void PlayerCarTakesDamageBelowSpeed22AndLosesTheLevelAtZero () {
 		PlayerDetectHit player = Scene.PlayerCar ("PlayerCar3", 10);
 		GameObject enemy = Scene.EnemyCar ("AiCar3").gameObject;
 		GameObject car = player.gameObject;
+		// A player car need not carry AI waypoints.
+		Object.Destroy (car.GetComponent<RCC_AIWaypointsContainer> ());
 		Scene.Start ();
 		Scene.Collide (enemy, car);
 		Assert.Equal (9f, player.Playerhealth);
