@@ -102,7 +102,7 @@ public class DetectHit : MonoBehaviour {
 
 
 		if (!isStop) {
-			GameObject spark = (GameObject)Instantiate (SparkParticle, col.transform.position, transform.rotation);
+			Instantiate (SparkParticle, col.transform.position, transform.rotation);
 		}
 
 
@@ -127,7 +127,7 @@ public class DetectHit : MonoBehaviour {
 				Destroy (MyScript);
 			}
 			levelScript.BlastEnemyCar ();
-			GameObject Smoke = (GameObject)Instantiate (Explosion, transform.position, transform.rotation);
+			Instantiate (Explosion, transform.position, transform.rotation);
 			Explosion.SetActive (true);
 
 			levelScript.Objectives--;

@@ -119,7 +119,7 @@ public class PlayerDetectHit : MonoBehaviour
             if (gameObject.GetComponent<RCC_AIWaypointsContainer>() != null) {
                 gameObject.GetComponent<RCC_AIWaypointsContainer>().enabled = false;
             }
-            var obj=(GameObject) Instantiate(Explosion, transform.position, transform.rotation);
+            Instantiate(Explosion, transform.position, transform.rotation);
             Explosion.SetActive(true);
             // After this, the car no longer matches the PlayerCar tags used by the damage checks.
             gameObject.tag = "Untagged";
