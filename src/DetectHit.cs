@@ -121,10 +121,10 @@ public class DetectHit : MonoBehaviour {
 			MainObj.GetComponent<RCC_CarControllerV3> ().enabled = false;
 			// Kinematic keeps physics from moving the stopped wreck.
 			MainObj.GetComponent<Rigidbody> ().isKinematic = true;
-			RCC_AIWaypointsContainer MyScript = MainObj.GetComponent<RCC_AIWaypointsContainer> ();
-			if (MyScript != null) {
-				MyScript.enabled = false;
-				Destroy (MyScript);
+			RCC_AIWaypointsContainer waypointsContainer = MainObj.GetComponent<RCC_AIWaypointsContainer> ();
+			if (waypointsContainer != null) {
+				waypointsContainer.enabled = false;
+				Destroy (waypointsContainer);
 			}
 			levelScript.BlastEnemyCar ();
 			Instantiate (Explosion, transform.position, transform.rotation);
