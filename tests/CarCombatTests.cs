@@ -3,10 +3,10 @@ using UnityEngine;
 using Xunit;
 
 // The scene is static: these run one at a time, each on a scene of its own.
-public class JobTests {
+public class CarCombatTests {
 	readonly LevelManager level;
 
-	public JobTests () {
+	public CarCombatTests () {
 		GameObject.scene.Clear ();
 		GameManager.Instance.GameStatus = null;
 		level = Scene.Controller ();
