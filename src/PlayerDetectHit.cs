@@ -116,8 +116,9 @@ public class PlayerDetectHit : MonoBehaviour
             BlastSound();
             gameObject.GetComponent<RCC_CarControllerV3>().enabled = false;
             gameObject.GetComponent<Rigidbody>().isKinematic = true;
-            if (gameObject.GetComponent<RCC_AIWaypointsContainer>() != null) {
-                gameObject.GetComponent<RCC_AIWaypointsContainer>().enabled = false;
+            RCC_AIWaypointsContainer waypointsContainer = gameObject.GetComponent<RCC_AIWaypointsContainer>();
+            if (waypointsContainer != null) {
+                waypointsContainer.enabled = false;
             }
             Instantiate(Explosion, transform.position, transform.rotation);
             Explosion.SetActive(true);
